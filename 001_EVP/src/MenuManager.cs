@@ -328,6 +328,99 @@ public partial class MenuManager : MonoBehaviour {
         Application.Quit();
     }
 
+    private enum MenuStates
+    {
+        MainMenu,
+        Settings,
+        Level_1_10,
+        Level_11_20,
+        Level_21_25
+    }
+
+    /// <summary>
+    /// Shows the canvas of the current menu state and hides the other four.
+    /// </summary>
+    private void CheckMenuState()
+    {
+        mainMenuCanvas.SetActive(menuState == MenuStates.MainMenu);
+        settingsCanvas.SetActive(menuState == MenuStates.Settings);
+        level_1_10_Canvas.SetActive(menuState == MenuStates.Level_1_10);
+        level_11_20_Canvas.SetActive(menuState == MenuStates.Level_11_20);
+        level_21_25_Canvas.SetActive(menuState == MenuStates.Level_21_25);
+    }
+
+    /// <summary>
+    /// First-start values: level 1 open, car 1 owned, chosen and shown, every car and the oil full,
+    /// the first control scheme and the first camera.
+    /// </summary>
+    private void InitInformation()
+    {
+        PlayerPrefs.SetInt("Level1", 1);
+        PlayerPrefs.SetInt("Car1", 1);
+        PlayerPrefs.SetInt("ChosenCar", 1);
+        PlayerPrefs.SetInt("CarToShow", 1);
+        PlayerPrefs.SetInt("Car1Duration", 100);
+        PlayerPrefs.SetInt("Car2Duration", 100);
+        PlayerPrefs.SetInt("Car3Duration", 100);
+        PlayerPrefs.SetInt("Car4Duration", 100);
+        PlayerPrefs.SetInt("Car5Duration", 100);
+        PlayerPrefs.SetInt("Oil", 100);
+        PlayerPrefs.SetInt("Control", 1);
+        PlayerPrefs.SetInt("Camera", 1);
+    }
+
+    /// <summary>
+    /// Paints each of the five visuals with its stored texture, for example 7 gives the material
+    /// "CarMaterial/07". The painted slot per model is the one GameManager.UpdateCarTexture uses.
+    /// </summary>
+    private void UpdateCarTexture()
+    {
+        PaintVisual(visual1renderer, Car1Type, PlayerPrefs.GetInt("Car1Texture"));
+        PaintVisual(visual2renderer, Car2Type, PlayerPrefs.GetInt("Car2Texture"));
+        PaintVisual(visual3renderer, Car3Type, PlayerPrefs.GetInt("Car3Texture"));
+        PaintVisual(visual4renderer, Car4Type, PlayerPrefs.GetInt("Car4Texture"));
+        PaintVisual(visual5renderer, Car5Type, PlayerPrefs.GetInt("Car5Texture"));
+    }
+
+    private void PaintVisual(Renderer[] renderers, int carType, int texture)
+    {
+        Material material = Resources.Load<Material>("CarMaterial/" + texture.ToString("00"));
+        switch (carType)
+        {
+            case 1:
+                PaintSlot(renderers[0], 0, material);
+                PaintSlot(renderers[1], 0, material);
+                break;
+            case 2:
+                PaintSlot(renderers[0], 5, material);
+                break;
+            case 4:
+                PaintSlot(renderers[0], 4, material);
+                PaintSlot(renderers[1], 1, material);
+                break;
+            case 5:
+                PaintSlot(renderers[0], 3, material);
+                break;
+            case 6:
+                PaintSlot(renderers[0], 1, material);
+                break;
+            case 10:
+                PaintSlot(renderers[0], 4, material);
+                break;
+            default:
+                PaintSlot(renderers[0], 0, material);
+                break;
+        }
+    }
+
+    private void PaintSlot(Renderer renderer, int slot, Material material)
+    {
+        // materials hands out a copy, so the changed array has to be assigned back.
+        Material[] mats = renderer.materials;
+        mats[slot] = material;
+        renderer.materials = mats;
+    }
+
     void Update()
     {
         if (Input.GetKeyDown(KeyCode.A))

@@ -88,15 +88,17 @@ public static class Host
                 Type p = m.GetParameters()[0].ParameterType;
                 args = new[] { p == typeof(int) ? (object)int.Parse(words[1], CultureInfo.InvariantCulture) : Number(words[1]) };
             }
-            try
+            Engine.Frame(() =>
             {
-                m.Invoke(b, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
-            Engine.Frame();
+                try
+                {
+                    m.Invoke(b, args);
+                }
+                catch (TargetInvocationException e)
+                {
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                }
+            });
             return;
         }
         Console.WriteLine("unknown command or method: " + words[0]);
@@ -122,9 +124,11 @@ public static class Host
             Console.WriteLine("nothing to touch");
             return;
         }
-        foreach (EventTrigger.Entry entry in trigger.triggers.ToArray())
-            if (entry.eventID == type) entry.callback.Invoke(data);
-        Engine.Frame();
+        Engine.Frame(() =>
+        {
+            foreach (EventTrigger.Entry entry in trigger.triggers.ToArray())
+                if (entry.eventID == type) entry.callback.Invoke(data);
+        });
     }
 
     /// <summary>Prints each visible UI element, then the active cameras.</summary>

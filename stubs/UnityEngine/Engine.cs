@@ -131,24 +131,30 @@ namespace UnityEngine
             return list;
         }
 
+        /// <summary>Sends the message to each behaviour still live, starting any that has not started.</summary>
         static void Each(List<MonoBehaviour> behaviours, string message)
         {
             foreach (MonoBehaviour b in behaviours)
-                if (b.live && !b.destroyed) Send(b, message);
-        }
-
-        /// <summary>One frame: Start where due, FixedUpdate, physics messages, Update, due Invokes and
-        /// coroutines, LateUpdate, then a scene load that was asked for.</summary>
-        public static void Frame()
-        {
-            Time.Advance();
-            Input.BeginFrame();
-            foreach (MonoBehaviour b in Behaviours())
-                if (b.live && !b.started)
+            {
+                if (!b.live || b.destroyed) continue;
+                if (!b.started)
                 {
                     b.started = true;
                     Send(b, "Start");
                 }
+                if (message != "Start") Send(b, message);
+            }
+        }
+
+        /// <summary>One frame: Start where due, the host's input (a tap or a touch), FixedUpdate,
+        /// physics messages, Update, due Invokes and coroutines, LateUpdate, then a scene load that
+        /// was asked for.</summary>
+        public static void Frame(Action input = null)
+        {
+            Time.Advance();
+            Input.BeginFrame();
+            Each(Behaviours(), "Start");
+            input?.Invoke();
             Each(Behaviours(), "FixedUpdate");
             Physics.Step();
             Each(Behaviours(), "Update");

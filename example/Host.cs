@@ -19,8 +19,12 @@ public static class Host
             if (!Run(line)) break;
     }
 
-    /// <summary>Starts the program: the Menu scene, as a player's first start.</summary>
-    public static void Begin() => Engine.Start("Menu");
+    /// <summary>Starts the program: the Menu scene and its first frame, as a player first sees it.</summary>
+    public static void Begin()
+    {
+        Engine.Start("Menu");
+        Engine.Frame();
+    }
 
     /// <summary>Carries out one command; false when the program should end.</summary>
     public static bool Run(string line)

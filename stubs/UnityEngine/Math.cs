@@ -62,8 +62,8 @@ namespace UnityEngine
 
         static Quaternion Axis(Vector3 axis, float degrees)
         {
-            float h = degrees * Mathf.Deg2Rad / 2, s = Mathf.Sin(h);
-            return new Quaternion(axis.x * s, axis.y * s, axis.z * s, Mathf.Cos(h));
+            double h = degrees * System.Math.PI / 360, s = System.Math.Sin(h);
+            return new Quaternion((float)(axis.x * s), (float)(axis.y * s), (float)(axis.z * s), (float)System.Math.Cos(h));
         }
 
         /// <summary>Rotates z degrees about z, then x about x, then y about y, as Unity does.</summary>
@@ -74,16 +74,23 @@ namespace UnityEngine
         {
             get
             {
-                float m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
-                float m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-                float m00 = 1 - 2 * (y * y + z * z), m20 = 2 * (x * z - w * y);
-                float ex = Mathf.Asin(Mathf.Clamp(-m12, -1, 1)), ey, ez;
-                if (Mathf.Abs(m12) < 0.99999f) { ey = Mathf.Atan2(m02, m22); ez = Mathf.Atan2(m10, m11); }
-                else { ey = Mathf.Atan2(-m20, m00); ez = 0; }
-                return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
+                double qx = x, qy = y, qz = z, qw = w;
+                double m12 = 2 * (qy * qz - qw * qx), m02 = 2 * (qx * qz + qw * qy), m22 = 1 - 2 * (qx * qx + qy * qy);
+                double m10 = 2 * (qx * qy + qw * qz), m11 = 1 - 2 * (qx * qx + qz * qz);
+                double m00 = 1 - 2 * (qy * qy + qz * qz), m20 = 2 * (qx * qz - qw * qy);
+                double cosX = System.Math.Sqrt(m02 * m02 + m22 * m22);
+                double ex = System.Math.Atan2(-m12, cosX), ey, ez;
+                if (cosX > 1e-6) { ey = System.Math.Atan2(m02, m22); ez = System.Math.Atan2(m10, m11); }
+                else { ey = System.Math.Atan2(-m20, m00); ez = 0; }
+                return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
             }
         }
-        static float Wrap(float a) { a %= 360; if (a < 0) a += 360; return a >= 359.9995f ? 0 : a; }
+        static float Wrap(double radians)
+        {
+            double a = radians * 180 / System.Math.PI % 360;
+            if (a < 0) a += 360;
+            return a >= 359.9995 ? 0 : (float)a;
+        }
 
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 

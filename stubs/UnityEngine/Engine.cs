@@ -283,10 +283,7 @@ namespace UnityEngine
         public static void LogError(object message) => Console.WriteLine("error: " + message);
     }
 
-    public enum KeyCode
-    {
-        None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Escape, Return
-    }
+    public enum KeyCode { A }
 
     public static class Input
     {

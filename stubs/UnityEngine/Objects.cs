@@ -62,8 +62,6 @@ namespace UnityEngine
                         if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
@@ -205,9 +203,7 @@ namespace UnityEngine
         internal float resumeAt;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }

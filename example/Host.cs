@@ -1,7 +1,6 @@
 // The start: does the engine's host part. Loads the Menu scene, then reads commands from standard
 // input, one a line (see README.md), and prints what the game prints.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -67,19 +66,12 @@ public static class Host
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-    static IEnumerable<T> Active<T>()
-    {
-        foreach (GameObject go in Engine.Objects())
-            if (go.activeInHierarchy)
-                foreach (T c in go.GetComponents<T>()) yield return c;
-    }
-
     /// <summary>Calls the public method of that name on the first active behaviour that has it,
     /// then runs one frame.</summary>
     static void Tap(string[] words)
     {
         bool withArgument = words.Length > 1;
-        foreach (MonoBehaviour b in Active<MonoBehaviour>())
+        foreach (MonoBehaviour b in Engine.Active<MonoBehaviour>())
         {
             if (!b.enabled) continue;
             MethodInfo m = b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
@@ -92,17 +84,7 @@ public static class Host
                 Type p = m.GetParameters()[0].ParameterType;
                 args = new[] { p == typeof(int) ? (object)int.Parse(words[1], CultureInfo.InvariantCulture) : Number(words[1]) };
             }
-            Engine.Frame(() =>
-            {
-                try
-                {
-                    m.Invoke(b, args);
-                }
-                catch (TargetInvocationException e)
-                {
-                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                }
-            });
+            Engine.Frame(() => m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null));
             return;
         }
         Console.WriteLine("unknown command or method: " + words[0]);
@@ -122,7 +104,7 @@ public static class Host
                 return;
         }
         var data = new PointerEventData { position = new Vector2(Number(words[2]), Number(words[3])) };
-        EventTrigger trigger = Active<EventTrigger>().FirstOrDefault();
+        EventTrigger trigger = Engine.Active<EventTrigger>().FirstOrDefault();
         if (trigger == null)
         {
             Console.WriteLine("nothing to touch");
@@ -149,7 +131,7 @@ public static class Host
             if (go.transform.localScale != Vector3.one) line += " scale " + go.transform.localScale;
             Console.WriteLine(line);
         }
-        foreach (Camera c in Active<Camera>())
+        foreach (Camera c in Engine.Active<Camera>())
             if (c.enabled) Console.WriteLine("camera: " + Path(c.transform));
     }
 

@@ -63,6 +63,15 @@ namespace UnityEngine
                 foreach (GameObject g in Tree(child.gameObject)) yield return g;
         }
 
+        /// <summary>Every component of type T on an active object of the scene, in scene order.</summary>
+        public static IEnumerable<T> Active<T>()
+        {
+            foreach (GameObject go in Objects())
+                if (go.activeInHierarchy)
+                    foreach (Component c in go.components.ToArray())
+                        if (c is T t) yield return t;
+        }
+
         public static void PressKey(KeyCode key) => Input.pressed.Add(key);
         public static void Tilt(Vector3 acceleration) => Input.acceleration = acceleration;
         public static IReadOnlyDictionary<string, int> StoredPrefs => PlayerPrefs.Values;
@@ -102,34 +111,21 @@ namespace UnityEngine
         internal static void Send(Behaviour b, string message, object argument = null)
         {
             if (!(b is MonoBehaviour)) return;
-            Type type = b.GetType();
-            if (!messages.TryGetValue((type, message), out MethodInfo m))
-            {
-                for (Type t = type; m == null && t != null; t = t.BaseType)
-                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .FirstOrDefault(x => x.Name == message && x.GetParameters().Length <= 1);
-                messages[(type, message)] = m;
-            }
-            if (m == null) return;
-            try
-            {
-                m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { argument });
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
+            MethodInfo m = Method(b.GetType(), message);
+            if (m != null) m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { argument }, null);
         }
 
-        static List<MonoBehaviour> Behaviours()
+        /// <summary>The type's own or inherited method of that name with at most one parameter.</summary>
+        static MethodInfo Method(Type type, string name)
         {
-            var list = new List<MonoBehaviour>();
-            foreach (GameObject go in Objects())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is MonoBehaviour b && b.live) list.Add(b);
-            return list;
+            if (messages.TryGetValue((type, name), out MethodInfo m)) return m;
+            for (Type t = type; m == null && t != null; t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
+            return messages[(type, name)] = m;
         }
+
+        static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().Where(b => b.live).ToList();
 
         /// <summary>Sends the message to each behaviour still live, starting any that has not started.</summary>
         static void Each(List<MonoBehaviour> behaviours, string message)
@@ -180,11 +176,9 @@ namespace UnityEngine
             foreach (var (target, method, _) in due)
             {
                 if (target.destroyed) continue;
-                MethodInfo m = null;
-                for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
-                    m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m == null) Debug.LogError("Trying to Invoke method: " + target.GetType().Name + "." + method + " couldn't be called.");
-                else m.Invoke(target, null);
+                MethodInfo m = Method(target.GetType(), method);
+                if (m == null || m.GetParameters().Length > 0) Debug.LogError("Trying to Invoke method: " + target.GetType().Name + "." + method + " couldn't be called.");
+                else m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
             }
         }
 
@@ -231,19 +225,14 @@ namespace UnityEngine
             foreach (GameObject go in roots.Skip(first).ToArray()) Refresh(go);
         }
 
+        /// <summary>The object turns inactive for good: its live behaviours get OnDisable.</summary>
         static void Destroy(GameObject root)
         {
-            foreach (GameObject go in Tree(root).ToArray())
-                foreach (Component c in go.components)
-                {
-                    if (c is Behaviour b && b.live)
-                    {
-                        b.live = false;
-                        Send(b, "OnDisable");
-                    }
-                    c.destroyed = true;
-                }
-            foreach (GameObject go in Tree(root)) go.destroyed = true;
+            GameObject[] tree = Tree(root).ToArray();
+            foreach (GameObject go in tree) go.destroyed = true;
+            Refresh(root);
+            foreach (GameObject go in tree)
+                foreach (Component c in go.components) c.destroyed = true;
             roots.Remove(root);
         }
     }

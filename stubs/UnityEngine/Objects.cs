@@ -3,6 +3,7 @@
 // the project's scripts call.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -54,14 +55,7 @@ namespace UnityEngine
             go.transform.root.gameObject.keep = true;
         }
 
-        public static Object FindObjectOfType(System.Type type)
-        {
-            foreach (GameObject go in Engine.Objects())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (type.IsInstanceOfType(c)) return c;
-            return null;
-        }
+        public static Object FindObjectOfType(System.Type type) => Engine.Active<Component>().FirstOrDefault(type.IsInstanceOfType);
     }
 
     public sealed class GameObject : Object
@@ -116,14 +110,6 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (c is T t) return t;
             return default(T);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            var found = new List<T>();
-            foreach (Component c in components)
-                if (c is T t) found.Add(t);
-            return found.ToArray();
         }
 
         internal IEnumerable<T> GetComponentsInChildren<T>()

@@ -116,15 +116,7 @@ namespace UnityEngine
             return hit.collider != null;
         }
 
-        static List<BoxCollider> Boxes()
-        {
-            var boxes = new List<BoxCollider>();
-            foreach (GameObject go in Engine.Objects())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is BoxCollider b) boxes.Add(b);
-            return boxes;
-        }
+        static List<BoxCollider> Boxes() => new List<BoxCollider>(Engine.Active<BoxCollider>());
 
         static bool Overlap(BoxCollider a, BoxCollider b)
         {

@@ -90,7 +90,11 @@ public static class Host
         Console.WriteLine("unknown command or method: " + words[0]);
     }
 
-    /// <summary>touch down|drag|up x y: PointerDown, Drag or EndDrag to the first active event trigger.</summary>
+    /// <summary>Whether the touch has been dragged since it went down.</summary>
+    static bool dragging;
+
+    /// <summary>touch down|drag|up x y: PointerDown, Drag, or PointerUp and then EndDrag after a
+    /// drag, to the first active event trigger.</summary>
     static void Touch(string[] words)
     {
         EventTriggerType type;
@@ -98,7 +102,7 @@ public static class Host
         {
             case "down": type = EventTriggerType.PointerDown; break;
             case "drag": type = EventTriggerType.Drag; break;
-            case "up": type = EventTriggerType.EndDrag; break;
+            case "up": type = EventTriggerType.PointerUp; break;
             default:
                 Console.WriteLine("usage: touch down|drag|up x y");
                 return;
@@ -110,11 +114,19 @@ public static class Host
             Console.WriteLine("nothing to touch");
             return;
         }
+        bool endDrag = type == EventTriggerType.PointerUp && dragging;
+        dragging = type == EventTriggerType.Drag;
         Engine.Frame(() =>
         {
-            foreach (EventTrigger.Entry entry in trigger.triggers.ToArray())
-                if (entry.eventID == type) entry.callback.Invoke(data);
+            Send(trigger, type, data);
+            if (endDrag) Send(trigger, EventTriggerType.EndDrag, data);
         });
+    }
+
+    static void Send(EventTrigger trigger, EventTriggerType type, PointerEventData data)
+    {
+        foreach (EventTrigger.Entry entry in trigger.triggers.ToArray())
+            if (entry.eventID == type) entry.callback.Invoke(data);
     }
 
     /// <summary>Prints each visible UI element, then the active cameras.</summary>

@@ -81,7 +81,7 @@ namespace UnityEngine.EventSystems
         public Vector2 position;
     }
 
-    public enum EventTriggerType { PointerDown, Drag, EndDrag }
+    public enum EventTriggerType { PointerDown, PointerUp, Drag, EndDrag }
 
     public class EventTrigger : MonoBehaviour
     {

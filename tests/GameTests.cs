@@ -116,6 +116,9 @@ public class GameTests
         game.Run("touch up 260 160", "wait 0.2");
         Assert.Equal(0, Play.Manager.wheelAngle);
         Assert.Equal(0, Play.Vehicle.steerInput);
+        // A tap with no drag lets go as well, so the wheel goes on springing back.
+        game.Run("touch down 160 260", "touch drag 260 160", "wait 0.1", "touch up 260 160", "touch down 260 160", "touch up 260 160", "wait 0.3");
+        Assert.Equal(0, Play.Manager.wheelAngle);
     }
 
     [Fact]
@@ -315,6 +318,10 @@ public class GameTests
         Assert.True(Play.Shown("Canvas/Control1"));
         Assert.True(Play.Shown("Canvas/HUD"));
         Assert.Equal(1, Time.timeScale);
+        // A pedal held when pausing is let go, as its button is hidden.
+        game.Run("GasDown", "PauseButton", "ResumeButton", "wait 0.1");
+        Assert.Equal("gas", Play.Sprite("Canvas/Control1/Gas"));
+        Assert.Equal(0, Play.Vehicle.throttleInput);
     }
 
     [Fact]

@@ -2942,6 +2942,12 @@ public class GameManager : MonoBehaviour
         levelInfo2Small.gameObject.SetActive(false);
         gameState = GameState.paused;
         CheckGameState();
+        // The control panel is now hidden, so the player can no longer release a held button.
+        GasUp();
+        BrakeUp();
+        LeftArrowUp();
+        RightArrowUp();
+        isHold = false;
         // The pause uses 0.01 rather than 0, in the same way as the lose screen.
         Time.timeScale = 0.01f;
     }
@@ -3263,13 +3269,13 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// This call appends new trigger entries and does not clear the old ones, so every ChangeWheel
-    /// adds another set. The hold ends on EndDrag, not PointerUp, so a tap with no drag leaves
-    /// isHold set.
+    /// This call replaces the wheel's trigger entries, so ChangeWheel on resume adds no second set.
+    /// The hold ends on PointerUp, which also comes after a tap with no drag.
     /// </summary>
     void SetupListeners()
     {
         eventTrigger = steeringWheel.gameObject.GetComponent<EventTrigger>();
+        eventTrigger.triggers.Clear();
         EventTrigger.TriggerEvent pointerDownCallback = new EventTrigger.TriggerEvent();
         pointerDownCallback.AddListener((data) => {
             PointerEventData d = (PointerEventData)data;
@@ -3293,7 +3299,7 @@ public class GameManager : MonoBehaviour
         pointerUpCallback.AddListener((data) => {
             isHold = false;
         });
-        eventTrigger.triggers.Add(new EventTrigger.Entry { callback = pointerUpCallback, eventID = EventTriggerType.EndDrag });
+        eventTrigger.triggers.Add(new EventTrigger.Entry { callback = pointerUpCallback, eventID = EventTriggerType.PointerUp });
     }
 
 

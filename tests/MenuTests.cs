@@ -37,7 +37,7 @@ public class MenuTests
         Assert.False(Play.Find("SettingsCanvas/SettingsPanel/Control/Control2").activeSelf);
 
         // A second start keeps what the first stored and does not set the first-start values again.
-        game.Run("key A", "OilRefill");
+        PlayerPrefs.SetInt("Coin", 15000);
         PlayerPrefs.SetInt("Oil", 40);
         game.Begin();
         Assert.Equal(15000, game.Pref("Coin"));
@@ -76,8 +76,8 @@ public class MenuTests
     [Fact]
     public void M3_BuyingACarTakesItsPriceAndChoosesIt()
     {
-        using var game = new Play();
-        game.Run("key A", "RightCar", "BuyCar");
+        using var game = new Play(("Coin", 15000));
+        game.Run("RightCar", "BuyCar");
         Assert.Equal(14000, game.Pref("Coin"));
         Assert.Equal(1, game.Pref("Car2"));
         Assert.Equal(2, game.Pref("ChosenCar"));
@@ -198,8 +198,8 @@ public class MenuTests
         game.Run("Level_11_20_Forward");
         Assert.Equal("Level_21_30", Page());
         game.Run("Level_21_30_Back");
-        Assert.Equal("Level_1_10", Page());
-        game.Run("Level_1_10_Forward", "Level_11_20_Back");
+        Assert.Equal("Level_11_20", Page());
+        game.Run("Level_11_20_Back");
         Assert.Equal("Level_1_10", Page());
         game.Run("Level_1_10_Back");
         Assert.Equal("MainMenuCanvas", Page());
@@ -291,6 +291,12 @@ public class MenuTests
         string printed = game.Run("SelectLevel 1", "wait 1");
         Assert.Contains("scene: Game", printed);
         Assert.Equal(1, game.Pref("LevelToOpen"));
+
+        // The repair counted is the chosen car's: car 1 is sound, car 2 needs 285 coins.
+        using var chosen = new Play(("Car2", 1), ("ChosenCar", 2), ("CarToShow", 2), ("Car2Duration", 5), ("Coin", 100));
+        chosen.Run("SelectLevel 1");
+        Assert.Equal("YOU MUST REPAIR YOUR CAR!", Play.Text("NegativeInfo/Panel/Image/Text"));
+        Assert.Contains("scene: Game", chosen.Run("wait 1"));
     }
 
     [Fact]
@@ -309,6 +315,11 @@ public class MenuTests
         float before = stand.eulerAngles.y;
         game.Run("wait 1");
         Assert.Equal(20, stand.eulerAngles.y - before, 1);
+        // The coin key works only in a development build.
+        PlayerPrefs.SetInt("Coin", 200);
+        game.Run("key A");
+        Assert.Equal(200, game.Pref("Coin"));
+        System.Environment.SetEnvironmentVariable("DEVELOPMENT_BUILD", "1");
         game.Run("key A");
         Assert.Equal(15000, game.Pref("Coin"));
         Assert.Equal("15000", Play.Text("MainMenuCanvas/Top/CoinText"));

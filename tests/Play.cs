@@ -23,6 +23,7 @@ public sealed class Play : IDisposable
     public Play(params (string key, int value)[] stored)
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
+        Environment.SetEnvironmentVariable("DEVELOPMENT_BUILD", null);
         Console.SetOut(output);
         Begin();
         if (stored.Length == 0) return;

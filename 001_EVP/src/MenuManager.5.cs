@@ -175,8 +175,9 @@ public partial class MenuManager : MonoBehaviour
                 break;
         }
         negativeInfo.SetActive(true);
-        // Every call schedules its own close after 3 seconds. Close is called by name through
+        // Every call restarts the close, 3 seconds from now. Close is called by name through
         // Invoke, so renaming CloseNegativeInfo stops the popup from hiding.
+        this.CancelInvoke("CloseNegativeInfo");
         this.Invoke("CloseNegativeInfo", 3f);
     }
 
@@ -187,9 +188,8 @@ public partial class MenuManager : MonoBehaviour
 
     private void UpdateOilSprites()
     {
-        // The label reads FULL from 99 upward, while OilRefill still accepts 99 and charges (100 -
-        // 99) * 3 = 3 coins.
-        if (PlayerPrefs.GetInt("Oil") < 99)
+        // The label reads FULL from 100 upward, where OilRefill charges nothing.
+        if (PlayerPrefs.GetInt("Oil") < 100)
         {
             // This uses the same 3-coins-per-point formula as OilRefill: Oil 70 shows " + 90".
             int cost = (100 - PlayerPrefs.GetInt("Oil")) * 3;

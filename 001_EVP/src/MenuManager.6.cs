@@ -650,13 +650,13 @@ public partial class MenuManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Coin cost of topping oil and car 1 duration back up to 100, at 3 coins per missing point of
-	/// each. With Oil 70 and Car1Duration 40 this is 30*3 + 60*3 = 270.
+	/// Coin cost of topping oil and the chosen car's duration back up to 100, at 3 coins per missing
+	/// point of each. With Oil 70 and a duration of 40 this is 30*3 + 60*3 = 270.
 	/// </summary>
 	public int neededCoinstToRepairAndOil (){
 		// If Oil is above 100, this part goes negative and lowers the total.
 		int a = (100 - PlayerPrefs.GetInt ("Oil")) * 3;
-		a += (100 - PlayerPrefs.GetInt ("Car1Duration")) * 3;
+		a += (100 - PlayerPrefs.GetInt ("Car" + PlayerPrefs.GetInt ("ChosenCar") + "Duration")) * 3;
 		return a;
 	}
 
@@ -795,11 +795,11 @@ public partial class MenuManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Going back from this page leads to the 1 to 10 page, not the 11 to 20 page.
+	/// Going back from this page leads to the 11 to 20 page.
 	/// </summary>
 	public void Level_21_30_Back (){
 		PlayClick ();
-		menuState = MenuStates.Level_1_10;
+		menuState = MenuStates.Level_11_20;
 		CheckMenuState ();
 	}
 

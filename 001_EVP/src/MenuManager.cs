@@ -423,7 +423,8 @@ public partial class MenuManager : MonoBehaviour {
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.A))
+        // The coin key is a developer's shortcut, so it works only in a development build.
+        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.A))
         {
             PlayerPrefs.SetInt("Coin", 15000);
         }

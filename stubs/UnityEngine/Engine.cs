@@ -169,6 +169,8 @@ namespace UnityEngine
 
         internal static void AddInvoke(MonoBehaviour target, string method, float due) => invokes.Add((target, method, due));
 
+        internal static void CancelInvoke(MonoBehaviour target, string method) => invokes.RemoveAll(i => i.target == target && i.method == method);
+
         static void RunInvokes()
         {
             var due = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ToList();
@@ -268,6 +270,8 @@ namespace UnityEngine
 
     public static class Debug
     {
+        /// <summary>A development build: the environment variable DEVELOPMENT_BUILD is 1.</summary>
+        public static bool isDebugBuild => Environment.GetEnvironmentVariable("DEVELOPMENT_BUILD") == "1";
         public static void Log(object message) => Console.WriteLine(message);
         public static void LogError(object message) => Console.WriteLine("error: " + message);
     }

@@ -200,6 +200,9 @@ namespace UnityEngine
         /// <summary>Calls the named method of this behaviour after the delay, in scaled time.</summary>
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, Time.time + time);
 
+        /// <summary>Drops this behaviour's pending Invokes of the named method.</summary>
+        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+
         /// <summary>Runs the routine up to its first yield now, and the rest in later frames.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -18,6 +18,9 @@ public class AdsTests
         Assert.NotSame(shown, host.interstitial);
         Assert.True(host.interstitial.IsLoaded());
         Assert.Equal("ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN", host.interId);
+        // Each close is handled once, however many times an ad was asked for.
+        string printed = game.Run("RetryButton");
+        Assert.Single(printed.Split('\n'), line => line.StartsWith("Reklam Kapand"));
     }
 
     [Fact]

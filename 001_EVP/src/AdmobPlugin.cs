@@ -179,6 +179,7 @@ public class AdmobPlugin : MonoBehaviour
         else
         {
             bannerView.Hide();
+            visibleInUnity = false;
         }
 
     }
@@ -298,10 +299,12 @@ public class AdmobPlugin : MonoBehaviour
 
             }
 
-            // Called when the ad is closed.
+            // Called when the ad is closed. The handler that m_CreateInterstitial added runs first
+            // and replaces interstitial, so this one goes on only while the closed ad is still the
+            // current one, and InterAdClosed runs once a close.
             interstitial.OnAdClosed += (object sender, EventArgs e) =>
             {
-                InterAdClosed();
+                if (sender == interstitial) InterAdClosed();
 
 
             };
@@ -336,6 +339,7 @@ public class AdmobPlugin : MonoBehaviour
     {
         Debug.Log("Reklam Kapandı");
         isInterLoaded = false;
+        interstitial.Destroy();
         interstitial = null;
         InterLoadAfterCreated = false;
         requestNewInter = true;

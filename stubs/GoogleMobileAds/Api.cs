@@ -50,6 +50,9 @@ namespace GoogleMobileAds.Api
             loaded = false;
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Releases the ad: it can no longer be shown.</summary>
+        public void Destroy() => loaded = false;
     }
 
     public class BannerView

@@ -424,7 +424,7 @@ public partial class MenuManager : MonoBehaviour {
     void Update()
     {
         // The coin key is a developer's shortcut, so it works only in a development build.
-        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.A))
+        if (Input.GetKeyDown(KeyCode.A) && Debug.isDebugBuild)
         {
             PlayerPrefs.SetInt("Coin", 15000);
         }

@@ -17,6 +17,6 @@ public class Camera3 : MonoBehaviour {
 	{
 		// The target's local z angle becomes this camera's yaw, while this camera keeps its own x
 		// and z.
-		transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, (float)target.transform.localEulerAngles.z, transform.localEulerAngles.z);
+		transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, target.transform.localEulerAngles.z, transform.localEulerAngles.z);
 	}
 }

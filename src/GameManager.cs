@@ -180,12 +180,12 @@ public class GameManager : MonoBehaviour
         UpdateInGameDamageBar();
 
         selfAudioSource = gameObject.AddComponent<AudioSource>();
-        selfAudioSource.clip = (AudioClip)Resources.Load<AudioClip> ("Audio/ignition");
+        selfAudioSource.clip = Resources.Load<AudioClip> ("Audio/ignition");
         selfAudioSource.loop = false;
         selfAudioSource.playOnAwake = false;
 
         cityAmbiance = gameObject.AddComponent<AudioSource>();
-        cityAmbiance.clip = (AudioClip)Resources.Load<AudioClip>("Audio/city_ambiance");
+        cityAmbiance.clip = Resources.Load<AudioClip>("Audio/city_ambiance");
         cityAmbiance.loop = true;
         cityAmbiance.volume = 0.35f;
         cityAmbiance.playOnAwake = false;
@@ -200,7 +200,7 @@ public class GameManager : MonoBehaviour
                 randomAmbiance = gameObject.AddComponent<AudioSource>();
                 randomAmbiance.loop = false;
                 randomAmbiance.playOnAwake = false;
-                randomAmbiance.clip = (AudioClip)Resources.Load<AudioClip>("Audio/construction");
+                randomAmbiance.clip = Resources.Load<AudioClip>("Audio/construction");
                 // The sound starts seven seconds after load rather than at once.
                 Invoke("PlayRandomAmbiance", 7);
             } else {
@@ -208,7 +208,7 @@ public class GameManager : MonoBehaviour
                 randomAmbiance = gameObject.AddComponent<AudioSource>();
                 randomAmbiance.loop = false;
                 randomAmbiance.playOnAwake = false;
-                randomAmbiance.clip = (AudioClip)Resources.Load<AudioClip>("Audio/train");
+                randomAmbiance.clip = Resources.Load<AudioClip>("Audio/train");
                 Invoke("PlayRandomAmbiance", 7);
             }
             randomAmbiance.volume = 1f;
@@ -3398,6 +3398,6 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public float GetInput()
     {
-        return (float)wheelAngle/maxAngle;
+        return wheelAngle/maxAngle;
     }
 }

@@ -203,352 +203,352 @@ public partial class MenuManager : MonoBehaviour {
 		// so on through 25.
 		switch (PlayerPrefs.GetInt("Star1")) {
 		case 0:
-			level1star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level1star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level1star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level1star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level1star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level1star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level1star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level1star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star2")) {
 		case 0:
-			level2star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level2star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level2star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level2star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level2star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level2star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level2star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level2star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star3")) {
 		case 0:
-			level3star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level3star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level3star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level3star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level3star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level3star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level3star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level3star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star4")) {
 		case 0:
-			level4star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level4star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level4star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level4star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level4star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level4star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level4star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level4star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star5")) {
 		case 0:
-			level5star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level5star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level5star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level5star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level5star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level5star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level5star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level5star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star6")) {
 		case 0:
-			level6star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level6star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level6star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level6star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level6star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level6star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level6star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level6star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star7")) {
 		case 0:
-			level7star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level7star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level7star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level7star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level7star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level7star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level7star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level7star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star8")) {
 		case 0:
-			level8star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level8star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level8star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level8star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level8star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level8star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level8star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level8star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star9")) {
 		case 0:
-			level9star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level9star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level9star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level9star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level9star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level9star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level9star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level9star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star10")) {
 		case 0:
-			level10star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level10star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level10star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level10star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level10star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level10star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level10star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level10star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star11")) {
 		case 0:
-			level11star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level11star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level11star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level11star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level11star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level11star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level11star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level11star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star12")) {
 		case 0:
-			level12star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level12star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level12star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level12star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level12star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level12star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level12star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level12star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star13")) {
 		case 0:
-			level13star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level13star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level13star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level13star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level13star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level13star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level13star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level13star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star14")) {
 		case 0:
-			level14star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level14star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level14star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level14star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level14star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level14star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level14star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level14star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star15")) {
 		case 0:
-			level15star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level15star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level15star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level15star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level15star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level15star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level15star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level15star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star16")) {
 		case 0:
-			level16star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level16star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level16star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level16star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level16star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level16star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level16star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level16star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star17")) {
 		case 0:
-			level17star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level17star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level17star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level17star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level17star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level17star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level17star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level17star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star18")) {
 		case 0:
-			level18star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level18star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level18star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level18star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level18star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level18star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level18star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level18star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star19")) {
 		case 0:
-			level19star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level19star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level19star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level19star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level19star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level19star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level19star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level19star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star20")) {
 		case 0:
-			level20star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level20star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level20star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level20star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level20star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level20star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level20star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level20star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star21")) {
 		case 0:
-			level21star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level21star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level21star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level21star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level21star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level21star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level21star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level21star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star22")) {
 		case 0:
-			level22star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level22star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level22star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level22star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level22star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level22star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level22star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level22star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star23")) {
 		case 0:
-			level23star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level23star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level23star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level23star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level23star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level23star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level23star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level23star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star24")) {
 		case 0:
-			level24star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level24star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level24star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level24star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level24star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level24star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level24star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level24star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 		switch (PlayerPrefs.GetInt("Star25")) {
 		case 0:
-			level25star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/nostar");
+			level25star.sprite = Resources.Load<Sprite> ("Hud/nostar");
 			break;
 		case 1:
-			level25star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/1star");
+			level25star.sprite = Resources.Load<Sprite> ("Hud/1star");
 			break;
 		case 2:
-			level25star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/2star");
+			level25star.sprite = Resources.Load<Sprite> ("Hud/2star");
 			break;
 		case 3:
-			level25star.sprite = (Sprite)Resources.Load<Sprite> ("Hud/3star");
+			level25star.sprite = Resources.Load<Sprite> ("Hud/3star");
 			break;
 		}
 	}

@@ -20,7 +20,6 @@ public class Camera2 : MonoBehaviour
 		// straight above the car's current position.
 		transform.position = target.position + new Vector3(0f, 9.15f,0f);
 		// Pitch is fixed at 90 so the camera looks straight down. Yaw and roll follow the car.
-		Vector3 x = new Vector3(90, target.rotation.eulerAngles.y, target.rotation.eulerAngles.z);
-		transform.localRotation = Quaternion.Euler(x);
+		transform.localRotation = Quaternion.Euler(90, target.rotation.eulerAngles.y, target.rotation.eulerAngles.z);
 	}
 }

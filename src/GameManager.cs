@@ -238,7 +238,6 @@ public class GameManager : MonoBehaviour
         // The prefab name is built from the stored level number, for example LevelToOpen 7 loads
         // "Levels/Level7".
         GameObject lvl = Resources.Load<GameObject>("Levels/Level" + PlayerPrefs.GetInt("LevelToOpen"));
-        int lvl_no = PlayerPrefs.GetInt("LevelToOpen");
         level = Instantiate(lvl, lvl.transform.position, lvl.transform.rotation) as GameObject;
         carPos = level.transform.FindChild("StartPosition");
         // Only the height is overridden, to 2, so the car is spawned above the ground of the
@@ -950,11 +949,10 @@ public class GameManager : MonoBehaviour
                 break;
         }
 
-        string key = "Star";
         int levelNo = PlayerPrefs.GetInt("LevelToOpen");
         // The star count for this level is written on every win and replaces any earlier value,
         // even a higher one.
-        PlayerPrefs.SetInt(key + levelNo.ToString(), GetStar());
+        PlayerPrefs.SetInt("Star" + levelNo.ToString(), GetStar());
 
         star_w.SetActive(true);
         Invoke("WinPhase4", 0.3f);
@@ -963,9 +961,7 @@ public class GameManager : MonoBehaviour
         // The coins earned are added to the stored total, for example 1 hit adds 75.
         // CalculatePoint is called twice, but it is pure, so both calls agree.
         coinText_w.GetComponent<Text>().text = CalculatePoint().ToString();
-        int coin = PlayerPrefs.GetInt("Coin");
-        coin += CalculatePoint();
-        PlayerPrefs.SetInt("Coin", coin);
+        PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") + CalculatePoint());
         coin_w.SetActive(true);
         coinText_w.SetActive(true);
         Invoke("WinPhase5", 0.3f);
@@ -1802,8 +1798,7 @@ public class GameManager : MonoBehaviour
             canvasGroup.alpha = defaultAlpha;
             if (!Mathf.Approximately(0,wheelAngle))
             {
-                float wheelDelta = wheelFreeSpeed;
-                if (Mathf.Abs(wheelDelta) > Mathf.Abs(wheelAngle))
+                if (Mathf.Abs(wheelFreeSpeed) > Mathf.Abs(wheelAngle))
                 {
                     wheelAngle = 0;
                     // This return leaves Update early. On the frame the wheel snaps to 0, the
@@ -1812,11 +1807,11 @@ public class GameManager : MonoBehaviour
                 }
                 if (wheelAngle > 0)
                 {
-                    wheelAngle -= wheelDelta;
+                    wheelAngle -= wheelFreeSpeed;
                 }
                 else
                 {
-                    wheelAngle += wheelDelta;
+                    wheelAngle += wheelFreeSpeed;
                 }
             }
         }
@@ -2548,7 +2543,6 @@ public class GameManager : MonoBehaviour
     /// paint slot.
     /// </summary>
     void InstantiateCar() {
-        Vector3 p = carPos.localEulerAngles;
         switch (PlayerPrefs.GetInt("ChosenCar")) {
             case 1:
                 switch (MenuManager.GetCar1) {

@@ -115,10 +115,9 @@ public partial class MenuManager : MonoBehaviour
             if (PlayerPrefs.GetInt("Coin") >= cost)
             {
                 this.PlayPositive();
-                int coins = PlayerPrefs.GetInt("Coin");
                 // The coins are read again just before writing, so the stored balance is reduced
                 // by exactly the cost shown in the fuel label.
-                PlayerPrefs.SetInt("Coin", coins - cost);
+                PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - cost);
                 // A refill always sets Oil to the full 100. There is no partial top-up.
                 PlayerPrefs.SetInt("Oil", 100);
             }
@@ -241,8 +240,7 @@ public partial class MenuManager : MonoBehaviour
                             // happen in the same call, so the saved state is never half updated
                             // between frames.
                             PlayerPrefs.SetInt("Car1Duration", 100);
-                            int coins = PlayerPrefs.GetInt("Coin");
-                            PlayerPrefs.SetInt("Coin", coins - cost);
+                            PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - cost);
                         }
                         else
                         {
@@ -266,8 +264,7 @@ public partial class MenuManager : MonoBehaviour
                         {
                             this.PlayPositive();
                             PlayerPrefs.SetInt("Car2Duration", 100);
-                            int coins = PlayerPrefs.GetInt("Coin");
-                            PlayerPrefs.SetInt("Coin", coins - cost);
+                            PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - cost);
                         }
                         else
                         {
@@ -291,8 +288,7 @@ public partial class MenuManager : MonoBehaviour
                         {
                             this.PlayPositive();
                             PlayerPrefs.SetInt("Car3Duration", 100);
-                            int coins = PlayerPrefs.GetInt("Coin");
-                            PlayerPrefs.SetInt("Coin", coins - cost);
+                            PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - cost);
                         }
                         else
                         {
@@ -316,8 +312,7 @@ public partial class MenuManager : MonoBehaviour
                         {
                             this.PlayPositive();
                             PlayerPrefs.SetInt("Car4Duration", 100);
-                            int coins = PlayerPrefs.GetInt("Coin");
-                            PlayerPrefs.SetInt("Coin", coins - cost);
+                            PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - cost);
                         }
                         else
                         {
@@ -341,8 +336,7 @@ public partial class MenuManager : MonoBehaviour
                         {
                             this.PlayPositive();
                             PlayerPrefs.SetInt("Car5Duration", 100);
-                            int coins = PlayerPrefs.GetInt("Coin");
-                            PlayerPrefs.SetInt("Coin", coins - cost);
+                            PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - cost);
                         }
                         else
                         {
@@ -383,8 +377,7 @@ public partial class MenuManager : MonoBehaviour
                     // waiting for VisibleCarToShow.
                     lockImage.SetActive(false);
                     this.PlayPositive();
-                    int coins = PlayerPrefs.GetInt("Coin");
-                    PlayerPrefs.SetInt("Coin", coins - 1000);
+                    PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - 1000);
                     PlayerPrefs.SetInt("Car2", 1);
                     // Buying a car also makes it the chosen car. This matches what
                     // VisibleCarToShow does for an owned car.
@@ -405,8 +398,7 @@ public partial class MenuManager : MonoBehaviour
                 {
                     lockImage.SetActive(false);
                     this.PlayPositive();
-                    int coins = PlayerPrefs.GetInt("Coin");
-                    PlayerPrefs.SetInt("Coin", coins - 2000);
+                    PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - 2000);
                     PlayerPrefs.SetInt("Car3", 1);
                     PlayerPrefs.SetInt("ChosenCar", 3);
                 }
@@ -425,8 +417,7 @@ public partial class MenuManager : MonoBehaviour
                 {
                     lockImage.SetActive(false);
                     this.PlayPositive();
-                    int coins = PlayerPrefs.GetInt("Coin");
-                    PlayerPrefs.SetInt("Coin", coins - 3000);
+                    PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - 3000);
                     PlayerPrefs.SetInt("Car4", 1);
                     PlayerPrefs.SetInt("ChosenCar", 4);
                 }
@@ -445,8 +436,7 @@ public partial class MenuManager : MonoBehaviour
                 {
                     lockImage.SetActive(false);
                     this.PlayPositive();
-                    int coins = PlayerPrefs.GetInt("Coin");
-                    PlayerPrefs.SetInt("Coin", coins - 4000);
+                    PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - 4000);
                     PlayerPrefs.SetInt("Car5", 1);
                     PlayerPrefs.SetInt("ChosenCar", 5);
                 }

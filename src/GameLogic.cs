@@ -275,10 +275,10 @@ public class GameLogic : MonoBehaviour
 			Handheld.Vibrate();
 			audioSource.Play();
 			manager.UpdateHitCountHud();
-			// Retagging to "hitted" stops repeat damage from the same obstacle until MyFunction
-			// restores "Accident" one second later.
+			// Retagging to "hitted" stops repeat damage from the same obstacle until
+			// RestoreAccidentTag restores "Accident" one second later.
 			other.gameObject.tag="hitted";
-			StartCoroutine(MyFunction(other.transform,1f));
+			StartCoroutine(RestoreAccidentTag(other.transform,1f));
 		}
 		else if(other.gameObject.transform.parent!=null && other.gameObject.transform.parent.tag!=null && other.gameObject.transform.parent.tag=="Accident")
 		{
@@ -288,11 +288,11 @@ public class GameLogic : MonoBehaviour
 			audioSource.Play();
 			manager.UpdateHitCountHud();
 			other.gameObject.transform.parent.tag="hitted";
-			StartCoroutine(MyFunction(other.transform.parent,1f));
+			StartCoroutine(RestoreAccidentTag(other.transform.parent,1f));
 		}
 	}
 	
-	IEnumerator MyFunction(Transform toRecover,float delayTime)
+	IEnumerator RestoreAccidentTag(Transform toRecover,float delayTime)
 	{
 		yield return new WaitForSeconds(delayTime);
 		toRecover.gameObject.tag="Accident";

@@ -509,12 +509,12 @@ public partial class MenuManager : MonoBehaviour {
 		case 1: 
 			// Declared in case 1 but shared by every case of the switch, since the whole switch is
 			// a single scope in C#. Each case assigns it before reading it.
-			int a;
+			int cost;
 			// A duration of 99 or more shows "FULL". Below that the cost is 3 coins per missing
 			// point, so a duration of 40 shows " + 180".
 			if (PlayerPrefs.GetInt ("Car1Duration") < 99) {
-				a = (100 - PlayerPrefs.GetInt ("Car1Duration")) * 3;
-				serviceText.text = " + " + a.ToString ();
+				cost = (100 - PlayerPrefs.GetInt ("Car1Duration")) * 3;
+				serviceText.text = " + " + cost.ToString ();
 			} else {
 				serviceText.text = "FULL";
 			}
@@ -532,8 +532,8 @@ public partial class MenuManager : MonoBehaviour {
 			break;
 		case 2: 
 			if (PlayerPrefs.GetInt ("Car2Duration") < 99) {
-				a = (100 - PlayerPrefs.GetInt ("Car2Duration")) * 3;
-				serviceText.text = " + " + a.ToString ();
+				cost = (100 - PlayerPrefs.GetInt ("Car2Duration")) * 3;
+				serviceText.text = " + " + cost.ToString ();
 			} else {
 				serviceText.text = "FULL";
 			}
@@ -549,8 +549,8 @@ public partial class MenuManager : MonoBehaviour {
 			break;
 		case 3: 
 			if (PlayerPrefs.GetInt ("Car3Duration") < 99) {
-				a = (100 - PlayerPrefs.GetInt ("Car3Duration")) * 3;
-				serviceText.text = " + " + a.ToString ();
+				cost = (100 - PlayerPrefs.GetInt ("Car3Duration")) * 3;
+				serviceText.text = " + " + cost.ToString ();
 			} else {
 				serviceText.text = "FULL";
 			}
@@ -566,8 +566,8 @@ public partial class MenuManager : MonoBehaviour {
 			break;
 		case 4: 
 			if (PlayerPrefs.GetInt ("Car4Duration") < 99) {
-				a = (100 - PlayerPrefs.GetInt ("Car4Duration")) * 3;
-				serviceText.text = " + " + a.ToString ();
+				cost = (100 - PlayerPrefs.GetInt ("Car4Duration")) * 3;
+				serviceText.text = " + " + cost.ToString ();
 			} else {
 				serviceText.text = "FULL";
 			}
@@ -583,8 +583,8 @@ public partial class MenuManager : MonoBehaviour {
 			break;
 		case 5: 
 			if (PlayerPrefs.GetInt ("Car5Duration") < 99) {
-				a = (100 - PlayerPrefs.GetInt ("Car5Duration")) * 3;
-				serviceText.text = " + " + a.ToString ();
+				cost = (100 - PlayerPrefs.GetInt ("Car5Duration")) * 3;
+				serviceText.text = " + " + cost.ToString ();
 			} else {
 				serviceText.text = "FULL";
 			}
@@ -653,18 +653,18 @@ public partial class MenuManager : MonoBehaviour {
 	/// Coin cost of topping oil and the chosen car's duration back up to 100, at 3 coins per missing
 	/// point of each. With Oil 70 and a duration of 40 this is 30*3 + 60*3 = 270.
 	/// </summary>
-	public int neededCoinstToRepairAndOil (){
+	public int neededCoinsToRepairAndOil (){
 		// If Oil is above 100, this part goes negative and lowers the total.
-		int a = (100 - PlayerPrefs.GetInt ("Oil")) * 3;
-		a += (100 - PlayerPrefs.GetInt ("Car" + PlayerPrefs.GetInt ("ChosenCar") + "Duration")) * 3;
-		return a;
+		int cost = (100 - PlayerPrefs.GetInt ("Oil")) * 3;
+		cost += (100 - PlayerPrefs.GetInt ("Car" + PlayerPrefs.GetInt ("ChosenCar") + "Duration")) * 3;
+		return cost;
 	}
 
 	public void SelectLevel (int levelID){
 		// A level starts only when CheckIfCanOpen passes or the coin balance is below
-		// neededCoinstToRepairAndOil; CheckIfCanOpen runs first and shows its own warning and
+		// neededCoinsToRepairAndOil; CheckIfCanOpen runs first and shows its own warning and
 		// sound whenever it fails.
-		if (!CheckIfCanOpen () && PlayerPrefs.GetInt ("Coin") >= neededCoinstToRepairAndOil ()) {
+		if (!CheckIfCanOpen () && PlayerPrefs.GetInt ("Coin") >= neededCoinsToRepairAndOil ()) {
 			return;
 		}
 		PlayClick ();

@@ -214,9 +214,9 @@ public class GameLogic : MonoBehaviour
 			}
 			else
 			{
-				// The divisor 3 must match parkTime. For example, 1.5 s gives 0.5 and "50.0%".
-				slider.value = parkingTime / 3f;
-				slider_2D.value= parkingTime/3f;
+				// Progress is the share of parkTime, for example 1.5 s of 3 gives 0.5 and "50.0%".
+				slider.value = parkingTime / parkTime;
+				slider_2D.value= parkingTime/parkTime;
 				
 				sliderFillImage.enabled=true;
 				sliderFillImage_2D.enabled=true;

@@ -6,7 +6,7 @@ using Xunit;
 public class AdsTests
 {
     [Fact]
-    public void A1_OneAdHostLastsAcrossScenesAndLoadsAnewAfterEachShow()
+    public void OneAdHostLastsAcrossScenesAndLoadsAnewAfterEachShow()
     {
         using var game = new Play();
         AdmobPlugin host = AdmobPlugin.instance;
@@ -24,7 +24,7 @@ public class AdsTests
     }
 
     [Fact]
-    public void A1_AnAdAskedForBeforeOneExistsShowsAsSoonAsItLoads()
+    public void AnAdAskedForBeforeOneExistsShowsAsSoonAsItLoads()
     {
         using var game = new Play();
         AdmobPlugin.instance.interstitial = null;
@@ -36,7 +36,7 @@ public class AdsTests
     }
 
     [Fact]
-    public void A2_BannerPositionAndVisibilityFollowTheCalls()
+    public void BannerPositionAndVisibilityFollowTheCalls()
     {
         using var game = new Play();
         AdmobPlugin.isInited = false;

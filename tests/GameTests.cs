@@ -18,7 +18,7 @@ public class GameTests
     static float Alpha(string canvas) => Play.Find(canvas).GetComponent<CanvasGroup>().alpha;
 
     [Fact]
-    public void G1_ALevelStartsWithTheChosenCarCameraAndControls()
+    public void ALevelStartsWithTheChosenCarCameraAndControls()
     {
         using var game = new Play(("Level2", 1), ("Car1Texture", 3), ("Camera", 2), ("Control", 2), ("Oil", 60), ("Car1Duration", 80));
         string printed = game.StartLevel(2);
@@ -47,7 +47,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G2_PedalsMoveAndStopTheCarAndHeldGasDrinksOil()
+    public void PedalsMoveAndStopTheCarAndHeldGasDrinksOil()
     {
         using var game = new Play();
         game.StartLevel();
@@ -72,7 +72,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G3_ReverseGearBacksUpWithTheBackCameraAndTheHandbrakeHoldsTheCar()
+    public void ReverseGearBacksUpWithTheBackCameraAndTheHandbrakeHoldsTheCar()
     {
         using var game = new Play(("Camera", 2));
         game.StartLevel();
@@ -102,7 +102,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G4_TheTouchWheelTurnsTheCarAndSpringsBack()
+    public void TheTouchWheelTurnsTheCarAndSpringsBack()
     {
         using var game = new Play();
         game.StartLevel();
@@ -122,7 +122,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G4_TiltAndArrowControlsSteer()
+    public void TiltAndArrowControlsSteer()
     {
         using var game = new Play(("Control", 3));
         game.StartLevel();
@@ -142,7 +142,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G5_TheCameraButtonCyclesTheViews()
+    public void TheCameraButtonCyclesTheViews()
     {
         using var game = new Play();
         game.StartLevel();
@@ -157,7 +157,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G5_LeavingTheGroundViewInReverseTurnsTheBackCameraOff()
+    public void LeavingTheGroundViewInReverseTurnsTheBackCameraOff()
     {
         using var game = new Play(("Camera", 4));
         game.StartLevel();
@@ -169,7 +169,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G6_ParkingForThreeSecondsWins()
+    public void ParkingForThreeSecondsWins()
     {
         using var game = new Play();
         game.StartLevel();
@@ -203,7 +203,7 @@ public class GameTests
     [Theory]
     [InlineData(1, 2, 75)]
     [InlineData(2, 1, 50)]
-    public void G6_HitsCostStarsAndCoinsAndOtherViewsUseTheFlatInfo(int hits, int stars, int coins)
+    public void HitsCostStarsAndCoinsAndOtherViewsUseTheFlatInfo(int hits, int stars, int coins)
     {
         using var game = new Play(("Camera", 3));
         game.StartLevel();
@@ -217,7 +217,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G7_ThreeHitsLose()
+    public void ThreeHitsLose()
     {
         using var game = new Play(("Control", 5));
         game.StartLevel();
@@ -245,7 +245,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G7_TheSameObstacleCountsOnceWithinASecond()
+    public void TheSameObstacleCountsOnceWithinASecond()
     {
         using var game = new Play(("Control", 5));
         game.StartLevel();
@@ -272,7 +272,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G8_NearTheObstacleOneWarningCanvasShowsAndHidesOnLeaving()
+    public void NearTheObstacleOneWarningCanvasShowsAndHidesOnLeaving()
     {
         using var game = new Play(("Control", 5), ("Camera", 2));
         game.StartLevel();
@@ -294,7 +294,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G8_InTheChaseViewTheWarningIconStaysHidden()
+    public void InTheChaseViewTheWarningIconStaysHidden()
     {
         using var game = new Play(("Control", 5));
         game.StartLevel();
@@ -304,7 +304,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G9_PauseHidesThePlayAndSlowsTime()
+    public void PauseHidesThePlayAndSlowsTime()
     {
         using var game = new Play();
         game.StartLevel();
@@ -325,7 +325,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G10_RetryReloadsTheLevelAfterAnAdAndASecond()
+    public void RetryReloadsTheLevelAfterAnAdAndASecond()
     {
         using var game = new Play();
         game.StartLevel();
@@ -340,7 +340,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G10_NextLevelAndMainMenuLeaveTheLevel()
+    public void NextLevelAndMainMenuLeaveTheLevel()
     {
         using var game = new Play();
         game.StartLevel();
@@ -356,7 +356,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G11_NegativeDamageAndOilAreSetBackToZero()
+    public void NegativeDamageAndOilAreSetBackToZero()
     {
         using var game = new Play();
         game.StartLevel();
@@ -368,7 +368,7 @@ public class GameTests
     }
 
     [Fact]
-    public void C1_ReverseIsRefusedAboveHalfAMetreASecond()
+    public void ReverseIsRefusedAboveHalfAMetreASecond()
     {
         using var game = new Play();
         game.StartLevel();
@@ -380,7 +380,7 @@ public class GameTests
     }
 
     [Fact]
-    public void C2_TheSteeringWheelTurnsWithTheSteerAngle()
+    public void TheSteeringWheelTurnsWithTheSteerAngle()
     {
         using var game = new Play();
         var car = new GameObject("car");
@@ -393,7 +393,7 @@ public class GameTests
     }
 
     [Fact]
-    public void C3_TheOverheadCameraSitsAboveItsTargetLookingDown()
+    public void TheOverheadCameraSitsAboveItsTargetLookingDown()
     {
         using var game = new Play();
         var target = new GameObject("target").transform;
@@ -408,7 +408,7 @@ public class GameTests
     }
 
     [Fact]
-    public void C4_TheTopCameraTakesItsTargetsRollAsItsYaw()
+    public void TheTopCameraTakesItsTargetsRollAsItsYaw()
     {
         using var game = new Play();
         var target = new GameObject("target").transform;
@@ -422,7 +422,7 @@ public class GameTests
     }
 
     [Fact]
-    public void C4_TheChaseCameraFollowsBehindAndAboveTheCar()
+    public void TheChaseCameraFollowsBehindAndAboveTheCar()
     {
         using var game = new Play();
         game.StartLevel();

@@ -16,7 +16,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M1_FirstStartStoresTheStartingValuesAndShowsTheMainMenu()
+    public void FirstStartStoresTheStartingValuesAndShowsTheMainMenu()
     {
         using var game = new Play();
         game.Run("wait 1");
@@ -46,7 +46,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_BrowsingShowsEachCarWithItsLockPriceAndDamage()
+    public void BrowsingShowsEachCarWithItsLockPriceAndDamage()
     {
         using var game = new Play(("Car3Duration", 40));
         string[] visuals = { "Visual1(Clone)", "Visual2(Clone)", "Visual4(Clone)", "Visual11(Clone)", "Visual12(Clone)" };
@@ -74,7 +74,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_BuyingACarTakesItsPriceAndChoosesIt()
+    public void BuyingACarTakesItsPriceAndChoosesIt()
     {
         using var game = new Play(("Coin", 15000));
         game.Run("RightCar", "BuyCar");
@@ -89,7 +89,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_BuyingNeedsMoreCoinsThanThePriceElseThePopupShowsForThreeSeconds()
+    public void BuyingNeedsMoreCoinsThanThePriceElseThePopupShowsForThreeSeconds()
     {
         using var game = new Play(("Coin", 4000));
         game.Run("LeftCar", "BuyCar");
@@ -105,7 +105,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_PaintingWrapsAndPutsTheMaterialOnTheShownCarsPaintedSlot()
+    public void PaintingWrapsAndPutsTheMaterialOnTheShownCarsPaintedSlot()
     {
         using var game = new Play();
         GameObject visual = Play.Find("Scene/CarPos/Visual1(Clone)");
@@ -123,7 +123,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_EachModelIsPaintedOnTheSlotTheGameUses()
+    public void EachModelIsPaintedOnTheSlotTheGameUses()
     {
         using var game = new Play(("Car2Texture", 7), ("Car3Texture", 8), ("Car4Texture", 9));
         string[] model2 = Play.Materials(Play.Find("Scene/CarPos/Visual2(Clone)"), "body");
@@ -136,7 +136,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_OilRefillCostsThreeCoinsAPointAndRefusesWhenFullOrTooDear()
+    public void OilRefillCostsThreeCoinsAPointAndRefusesWhenFullOrTooDear()
     {
         using var game = new Play(("Oil", 40), ("Coin", 180));
         Assert.Equal(" + 180", Play.Text("MainMenuCanvas/Bottom/FuelText"));
@@ -153,7 +153,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_LowOilShowsRedOnAFadedGauge()
+    public void LowOilShowsRedOnAFadedGauge()
     {
         using var game = new Play(("Oil", 9));
         Assert.Equal(Color.red, Play.Find("MainMenuCanvas/Bottom/OilBar/OilStatus").GetComponent<UnityEngine.UI.Text>().color);
@@ -161,7 +161,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_RepairAppliesToTheShownCar()
+    public void RepairAppliesToTheShownCar()
     {
         using var game = new Play(("Car2Duration", 75), ("Coin", 100));
         game.Run("RightCar", "DamageRepair");
@@ -177,7 +177,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M7_AWatchedVideoPaysAHundredCoins()
+    public void AWatchedVideoPaysAHundredCoins()
     {
         using var game = new Play(("Coin", 20));
         Assert.Contains("ad: video rewardedVideo", game.Run("WatchVideoButton"));
@@ -188,7 +188,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_MenuPagesShowOneCanvasAtATime()
+    public void MenuPagesShowOneCanvasAtATime()
     {
         using var game = new Play();
         game.Run("PlayButton");
@@ -210,7 +210,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_PlayOpensThePageOfTheHighestUnlockedLevel()
+    public void PlayOpensThePageOfTheHighestUnlockedLevel()
     {
         using var game = new Play(("Level11", 1));
         game.Run("PlayButton");
@@ -221,7 +221,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_ControlSchemesWrapAndShowOnePanel()
+    public void ControlSchemesWrapAndShowOnePanel()
     {
         using var game = new Play();
         game.Run("SettingsButton", "ControlLeft");
@@ -236,7 +236,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M10_LevelListGreysLockedLevelsAndShowsStars()
+    public void LevelListGreysLockedLevelsAndShowsStars()
     {
         using var game = new Play(("Level2", 1), ("Level11", 1), ("Star1", 3), ("Star2", 1), ("Star11", 2));
         Assert.Equal(Color.white, Play.Image("Level_1_10/Panel/Level2").color);
@@ -250,7 +250,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M11_SelectingAnOpenLevelShowsAnAdAndLoadsTheGame()
+    public void SelectingAnOpenLevelShowsAnAdAndLoadsTheGame()
     {
         using var game = new Play();
         string printed = game.Run("SelectLevel 1");
@@ -262,7 +262,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M11_LockedLevelsLowOilAndADamagedCarAreRefused()
+    public void LockedLevelsLowOilAndADamagedCarAreRefused()
     {
         using var game = new Play(("Coin", 1000));
         game.Run("SelectLevel 2", "wait 1");
@@ -285,7 +285,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M11_APlayerWhoCannotPayForRepairsStillStartsAfterTheWarning()
+    public void APlayerWhoCannotPayForRepairsStillStartsAfterTheWarning()
     {
         using var game = new Play(("Oil", 5));
         string printed = game.Run("SelectLevel 1", "wait 1");
@@ -300,7 +300,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M12_ExitEndsTheProgram()
+    public void ExitEndsTheProgram()
     {
         using var game = new Play();
         Assert.False(Host.Run("ExitGameButton"));
@@ -308,7 +308,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M13_TheStandTurnsTwentyDegreesASecondAndAStoresCoins()
+    public void TheStandTurnsTwentyDegreesASecondAndAStoresCoins()
     {
         using var game = new Play();
         Transform stand = Play.Find("Scene/CarPos").transform;

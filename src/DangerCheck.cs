@@ -31,7 +31,7 @@ public class DangerCheck : MonoBehaviour {
 			// renaming the prefab breaks the lookup.
 			if(other.transform.parent.tag=="Accident" && other.transform.parent.FindChild("DangerCanvas(Clone)")==null)
 			{
-				var canvas=Instantiate (Resources.Load<GameObject> ("DangerCanvas"), new Vector3 (other.transform.position.x, 0f, other.transform.position.z),other.transform.rotation) as GameObject;
+				var canvas=Instantiate (Resources.Load<GameObject> ("DangerCanvas"), new Vector3 (other.transform.position.x, 0f, other.transform.position.z),other.transform.rotation);
 				canvas.transform.parent=other.transform.parent;
 				// The HUD icon is shown only when chosenCamera is not 1.
 				if(gameManager.chosenCamera!=1)

@@ -238,7 +238,7 @@ public class GameManager : MonoBehaviour
         // The prefab name is built from the stored level number, for example LevelToOpen 7 loads
         // "Levels/Level7".
         GameObject lvl = Resources.Load<GameObject>("Levels/Level" + PlayerPrefs.GetInt("LevelToOpen"));
-        level = Instantiate(lvl, lvl.transform.position, lvl.transform.rotation) as GameObject;
+        level = Instantiate(lvl, lvl.transform.position, lvl.transform.rotation);
         carPos = level.transform.FindChild("StartPosition");
         // Only the height is overridden, to 2, so the car is spawned above the ground of the
         // level. X and Z come from the level's StartPosition.
@@ -2547,62 +2547,62 @@ public class GameManager : MonoBehaviour
             case 1:
                 switch (MenuManager.GetCar1) {
                     case 1:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation);
                         instantiatedCarType = 1;
                         break;
 
                     case 2:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation);
                         instantiatedCarType = 2;
                         break;
 
                     case 3:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation);
                         instantiatedCarType = 3;
                         break;
 
                     case 4:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation);
                         instantiatedCarType = 4;
                         break;
 
                     case 5:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation);
                         instantiatedCarType = 5;
                         break;
 
                     case 6:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation);
                         instantiatedCarType = 6;
                         break;
 
                     case 7:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation);
                         instantiatedCarType = 7;
                         break;
 
                     case 8:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation);
                         instantiatedCarType = 8;
                         break;
 
                     case 9:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation);
                         instantiatedCarType = 9;
                         break;
 
                     case 10:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation);
                         instantiatedCarType = 10;
                         break;
 
                     case 11:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation);
                         instantiatedCarType = 11;
                         break;
 
                     case 12:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation);
                         instantiatedCarType = 12;
                         break;
 
@@ -2616,62 +2616,62 @@ public class GameManager : MonoBehaviour
             case 2:
                 switch (MenuManager.GetCar2) {
                     case 1:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation);
                         instantiatedCarType = 1;
                         break;
 
                     case 2:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation);
                         instantiatedCarType = 2;
                         break;
 
                     case 3:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation);
                         instantiatedCarType = 3;
                         break;
 
                     case 4:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation);
                         instantiatedCarType = 4;
                         break;
 
                     case 5:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation);
                         instantiatedCarType = 5;
                         break;
 
                     case 6:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation);
                         instantiatedCarType = 6;
                         break;
 
                     case 7:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation);
                         instantiatedCarType = 7;
                         break;
 
                     case 8:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation);
                         instantiatedCarType = 8;
                         break;
 
                     case 9:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation);
                         instantiatedCarType = 9;
                         break;
 
                     case 10:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation);
                         instantiatedCarType = 10;
                         break;
 
                     case 11:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation);
                         instantiatedCarType = 11;
                         break;
 
                     case 12:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation);
                         instantiatedCarType = 12;
                         break;
 
@@ -2685,62 +2685,62 @@ public class GameManager : MonoBehaviour
             case 3:
                 switch (MenuManager.GetCar3) {
                     case 1:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation);
                         instantiatedCarType = 1;
                         break;
 
                     case 2:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation);
                         instantiatedCarType = 2;
                         break;
 
                     case 3:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation);
                         instantiatedCarType = 3;
                         break;
 
                     case 4:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation);
                         instantiatedCarType = 4;
                         break;
 
                     case 5:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation);
                         instantiatedCarType = 5;
                         break;
 
                     case 6:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation);
                         instantiatedCarType = 6;
                         break;
 
                     case 7:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation);
                         instantiatedCarType = 7;
                         break;
 
                     case 8:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation);
                         instantiatedCarType = 8;
                         break;
 
                     case 9:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation);
                         instantiatedCarType = 9;
                         break;
 
                     case 10:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation);
                         instantiatedCarType = 10;
                         break;
 
                     case 11:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation);
                         instantiatedCarType = 11;
                         break;
 
                     case 12:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation);
                         instantiatedCarType = 12;
                         break;
 
@@ -2754,62 +2754,62 @@ public class GameManager : MonoBehaviour
             case 4:
                 switch (MenuManager.GetCar4) {
                     case 1:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation);
                         instantiatedCarType = 1;
                         break;
 
                     case 2:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation);
                         instantiatedCarType = 2;
                         break;
 
                     case 3:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation);
                         instantiatedCarType = 3;
                         break;
 
                     case 4:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation);
                         instantiatedCarType = 4;
                         break;
 
                     case 5:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation);
                         instantiatedCarType = 5;
                         break;
 
                     case 6:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation);
                         instantiatedCarType = 6;
                         break;
 
                     case 7:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation);
                         instantiatedCarType = 7;
                         break;
 
                     case 8:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation);
                         instantiatedCarType = 8;
                         break;
 
                     case 9:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation);
                         instantiatedCarType = 9;
                         break;
 
                     case 10:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation);
                         instantiatedCarType = 10;
                         break;
 
                     case 11:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation);
                         instantiatedCarType = 11;
                         break;
 
                     case 12:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation);
                         instantiatedCarType = 12;
                         break;
 
@@ -2823,62 +2823,62 @@ public class GameManager : MonoBehaviour
             case 5:
                 switch (MenuManager.GetCar5) {
                     case 1:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car1"), carPos.position, carPos.rotation);
                         instantiatedCarType = 1;
                         break;
 
                     case 2:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car2"), carPos.position, carPos.rotation);
                         instantiatedCarType = 2;
                         break;
 
                     case 3:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car3"), carPos.position, carPos.rotation);
                         instantiatedCarType = 3;
                         break;
 
                     case 4:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car4"), carPos.position, carPos.rotation);
                         instantiatedCarType = 4;
                         break;
 
                     case 5:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car5"), carPos.position, carPos.rotation);
                         instantiatedCarType = 5;
                         break;
 
                     case 6:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car6"), carPos.position, carPos.rotation);
                         instantiatedCarType = 6;
                         break;
 
                     case 7:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car7"), carPos.position, carPos.rotation);
                         instantiatedCarType = 7;
                         break;
 
                     case 8:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car8"), carPos.position, carPos.rotation);
                         instantiatedCarType = 8;
                         break;
 
                     case 9:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car9"), carPos.position, carPos.rotation);
                         instantiatedCarType = 9;
                         break;
 
                     case 10:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car10"), carPos.position, carPos.rotation);
                         instantiatedCarType = 10;
                         break;
 
                     case 11:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car11"), carPos.position, carPos.rotation);
                         instantiatedCarType = 11;
                         break;
 
                     case 12:
-                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation) as GameObject;
+                        car = Instantiate(Resources.Load<GameObject>("Cars/Car12"), carPos.position, carPos.rotation);
                         instantiatedCarType = 12;
                         break;
 

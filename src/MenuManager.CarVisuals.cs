@@ -9,200 +9,200 @@ public partial class MenuManager : MonoBehaviour
     switch (Car1Type)
     {
       case 1:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 2:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 3:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 4:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 5:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 6:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 7:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 8:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 9:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 10:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 11:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 12:
-        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual1 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation);
         break;
     }
 
     switch (Car2Type)
     {
       case 1:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 2:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 3:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 4:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 5:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 6:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 7:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 8:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 9:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 10:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 11:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 12:
-        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual2 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation);
         break;
     }
 
     switch (Car3Type)
     {
       case 1:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 2:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 3:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 4:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 5:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 6:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 7:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 8:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 9:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 10:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 11:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 12:
-        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual3 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation);
         break;
     }
 
     switch (Car4Type)
     {
       case 1:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 2:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 3:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 4:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 5:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 6:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 7:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 8:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 9:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 10:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 11:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 12:
-        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual4 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation);
         break;
     }
 
     switch (Car5Type)
     {
       case 1:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual1"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 2:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual2"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 3:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual3"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 4:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual4"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 5:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual5"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 6:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual6"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 7:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual7"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 8:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual8"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 9:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual9"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 10:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual10"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 11:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual11"), carPosTransform.position, carPosTransform.rotation);
         break;
       case 12:
-        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation) as GameObject;
+        visual5 = Instantiate(Resources.Load<GameObject>("Cars/Visual/Visual12"), carPosTransform.position, carPosTransform.rotation);
         break;
     }
 
